@@ -162,14 +162,14 @@ public class CFileManager : MonoBehaviour {
 
 	public static bool DeleteFolder(string _p)
 	{
-		return Delete(_p, FOLDER_PATH_DIR);
+		return DeleteFolder(_p, FOLDER_PATH_DIR);
 	}
 
 	public static bool DeleteFolder(string _p, string _fl_path)
 	{
 		string path = GetPath(TYPE_PATH.TYPE_OTHER) + "/" + _fl_path + "/" + _p;
 
-		DeleteExe(path);
+		DeleteFolderExe(path);
 		
 		return true;
 	}
@@ -751,7 +751,7 @@ public class CFileManager : MonoBehaviour {
             {
                 _path = GetPath(_type) + "/" + _fl_path + "/";
             }
-            else if (_path.Length == 0)
+            else
             {
                 _path = GetHashPath(_path);
                 _path = GetPath(_type) + "/" + _fl_path + "/" + _path;

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// ファイル管理マネージャと組になるオブジェクト
+/// </summary>
+public class CFileObject : MonoBehaviour {
+}
