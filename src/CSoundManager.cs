@@ -104,5 +104,12 @@ public class CSoundManager : MonoBehaviour
 		}
 		Instance.m_SE.Clear();
 		Instance.m_LoadingSE.Clear();
+
+		// ロード中だったSEの復号したコピーも消す
+		foreach(string dec_path in Instance.m_DecPath.Values)
+		{
+			CFileManager.DeleteExe(dec_path);
+		}
+		Instance.m_DecPath.Clear();
 	}
 }
