@@ -161,6 +161,7 @@ public class CMovieManager : MonoBehaviour
 	        
 	        m_texture = null;
 	        m_isFinish = true;
+	        m_StartFlag = false;
 
 	        CSoundManager.StopSE(m_MovieKey);
 		}
@@ -212,6 +213,7 @@ public class CMovieManager : MonoBehaviour
 		if(m_MovieKey != string.Empty)
 		{
 			m_isFinish = true;
+			m_StartFlag = false;
 			CSoundManager.DeleteSE();
 			m_MovieKey = string.Empty;
 			m_texture = null;

@@ -71,9 +71,9 @@ public class CFileManagerTest
 	{
 		CFileManager.Save("test/delete/file.txt", "a");
 		CFileManager.Save("test/delete/folder/sub/file.txt", "a");
-		CFileManager.Delete(CFileManager.GetHashPath("test/delete/file.txt"));
+		Assert.True(CFileManager.Delete("test/delete/file.txt"));
 		Assert.False(CFileManager.Exists("test/delete/file.txt"));
-		CFileManager.DeleteFolder(CFileManager.GetHashPath("test/delete/folder"));
+		CFileManager.DeleteFolder("test/delete/folder");
 		Assert.False(CFileManager.CheckDirectory("test/delete/folder"));
 
 		CFileManager.Save("test/delete/exe.txt", "a");
@@ -95,7 +95,7 @@ public class CFileManagerTest
 	[Fact]
 	public void CheckDirectory_TrueOnceCreated()
 	{
-		CFileManager.DeleteFolder(CFileManager.GetHashPath("test/created"));
+		CFileManager.DeleteFolder("test/created");
 		Assert.False(CFileManager.CheckDirectory("test/created"));
 		CFileManager.CreateDirectory(CFileManager.GetHashPath("test/created/file.txt"));
 		Assert.True(CFileManager.CheckDirectory("test/created"));

@@ -44,6 +44,17 @@ public class CMovieManagerTest
 		Assert.False(File.Exists(copy));
 		Assert.True(CFileManager.Exists("movietexture/test/movie.ogg"));
 		Assert.True(CFileManager.Exists("movietexture/test/sound.mp3"));
+
+		// Stop, or Clear, within the start delay: the movie stays stopped and the frames go on
+		CMovieManager.Init(movie);
+		CMovieManager.PLay("test", screen);
+		CMovieManager.Stop();
+		Host.Frames(11, manager);
+		Assert.True(movie.pause);
+		Assert.False(movie.gameObject.activeSelf);
+		CMovieManager.PLay("test", screen);
+		CMovieManager.Clear();
+		Host.Frames(11, manager);
 	}
 
 	[Fact]
