@@ -132,7 +132,7 @@ public class CFileManager : MonoBehaviour {
 
 	public static bool Delete(string _p, string _fl_path)
 	{
-		string path = GetPath(TYPE_PATH.TYPE_OTHER) + "/" + _fl_path + "/" + GetHashPath(_p);
+		string path = GetPath(_p, _fl_path);
 
 		DeleteExe(path);
 		
@@ -167,7 +167,7 @@ public class CFileManager : MonoBehaviour {
 
 	public static bool DeleteFolder(string _p, string _fl_path)
 	{
-		string path = GetPath(TYPE_PATH.TYPE_OTHER) + "/" + _fl_path + "/" + GetHashPath(_p);
+		string path = GetPath(_p, _fl_path);
 
 		DeleteFolderExe(path);
 		
