@@ -370,8 +370,7 @@ public class CFileManager : MonoBehaviour {
 
 	private static byte[] LoadBytesApplePath(string _path, CFileManager.TYPE_PATH _type, bool _error_return = true)
     {
-        byte[] ret = LoadBytesApplePath(_path, FOLDER_PATH_DIR, _type, true, true, _error_return);
-        return ret;
+        return LoadBytesApplePath(_path, FOLDER_PATH_DIR, _type, true, true, _error_return);
     }
 
     private static byte[] LoadBytesApplePath(string _path, string _fl_path, CFileManager.TYPE_PATH _type, bool _crypt_flg = true, bool _hash = true, bool _error_return = true)
@@ -637,7 +636,7 @@ public class CFileManager : MonoBehaviour {
             string path = string.Empty;
             for (int i = 0; i < names.Length; ++i)
             {
-                if (names[i].ToString().Length <= 0)
+                if (names[i].Length <= 0)
                 {
                     path += "/";
                     continue;
@@ -645,14 +644,14 @@ public class CFileManager : MonoBehaviour {
 
                 path = path + names[i].GetHashCode() + "/";
             }
-            if (names[names.Length-1].ToString().IndexOf(".") >= 0)
+            if (names[names.Length-1].IndexOf(".") >= 0)
             {
                 if (FOLDER_PATH_DIR == FOLDER_PATH_OLDDIR)
                 {
                     return path.Substring(0, path.Length - 1) + GetHashPathOption();
                 }
                 else {
-                    string addkakutyoushi = names[names.Length - 1].ToString();
+                    string addkakutyoushi = names[names.Length - 1];
                     addkakutyoushi = addkakutyoushi.Substring(addkakutyoushi.IndexOf("."));
                     return path.Substring(0, path.Length - 1) + addkakutyoushi;
                 }
@@ -721,8 +720,7 @@ public class CFileManager : MonoBehaviour {
             return new string[] { };
         }
 
-        string[] dirs = System.IO.Directory.GetDirectories(_path, "*", System.IO.SearchOption.TopDirectoryOnly);
-        return dirs;
+        return System.IO.Directory.GetDirectories(_path, "*", System.IO.SearchOption.TopDirectoryOnly);
     }
     #endregion
     
@@ -763,8 +761,7 @@ public class CFileManager : MonoBehaviour {
             return new string[] { };
         }
 
-        string[] filepath = System.IO.Directory.GetFiles(_path, "*", System.IO.SearchOption.TopDirectoryOnly);
-        return filepath;
+        return System.IO.Directory.GetFiles(_path, "*", System.IO.SearchOption.TopDirectoryOnly);
     }
     #endregion
 	
