@@ -205,7 +205,7 @@ public class CFileManager : MonoBehaviour {
 
     public static byte[] Load(string _path, bool _hash = true, bool _error_return = true)
     {
-        return LoadBytesApplePath(_path, FOLDER_PATH_DIR, TYPE_PATH.TYPE_OTHER, true, _hash, _error_return);
+        return LoadBytesAppPath(_path, FOLDER_PATH_DIR, TYPE_PATH.TYPE_OTHER, true, _hash, _error_return);
     }
 
 	public static byte[] LoadBytes(string _path, bool _hash = true, bool _error_return = true)
@@ -296,7 +296,7 @@ public class CFileManager : MonoBehaviour {
     {
         Texture2D texture = new Texture2D(1, 1, TextureFormat.RGBA32, false);
 
-        byte[] data = LoadBytesApplePath(_path, FOLDER_PATH_DIR, TYPE_PATH.TYPE_OTHER, true, true, _error_return);
+        byte[] data = LoadBytesAppPath(_path, FOLDER_PATH_DIR, TYPE_PATH.TYPE_OTHER, true, true, _error_return);
         if(data == null) { return null; }
 
         texture.LoadImage(data);
@@ -308,7 +308,7 @@ public class CFileManager : MonoBehaviour {
     {
     	Texture2D texture = new Texture2D(1, 1, TextureFormat.RGBA32, false);
 
-        byte[] data = LoadBytesApplePath(_path, FOLDER_PATH_DIR, TYPE_PATH.TYPE_OTHER, true, true, _error_return);
+        byte[] data = LoadBytesAppPath(_path, FOLDER_PATH_DIR, TYPE_PATH.TYPE_OTHER, true, true, _error_return);
         if(data == null) { return null; }
 
         texture.LoadImage(data);
@@ -327,7 +327,7 @@ public class CFileManager : MonoBehaviour {
 
     public static string LoadString(string _path, CFileManager.TYPE_PATH _type, bool _crypt_flg = true, bool _error_return = true)
     {
-		byte[] data = LoadBytesApplePath(_path, FOLDER_PATH_DIR, _type, _crypt_flg, true, _error_return);
+		byte[] data = LoadBytesAppPath(_path, FOLDER_PATH_DIR, _type, _crypt_flg, true, _error_return);
 		if(data == null) { return null; }
 		return System.Text.Encoding.UTF8.GetString(data);
     }
@@ -335,7 +335,7 @@ public class CFileManager : MonoBehaviour {
 	public static string LoadObject(string _path, bool _error_return = true)
 	{
 		
-		byte[] data = LoadBytesApplePath(_path, FOLDER_PATH_DIR, TYPE_PATH.TYPE_OBJECT, true, true, _error_return);
+		byte[] data = LoadBytesAppPath(_path, FOLDER_PATH_DIR, TYPE_PATH.TYPE_OBJECT, true, true, _error_return);
 		if(data == null) { return null; }
 		return System.Text.Encoding.UTF8.GetString(data);
 	}
@@ -348,12 +348,12 @@ public class CFileManager : MonoBehaviour {
 
 	public static byte[] LoadByteApp(string _path, bool _error_return = true)
 	{
-		return LoadBytesApplePath(_path, _error_return);
+		return LoadBytesAppPath(_path, _error_return);
 	}
 
 	public static byte[] LoadByteApp(string _path, CFileManager.TYPE_PATH _type, bool _error_return = true)
 	{
-		return LoadBytesApplePath(_path, _type, _error_return);
+		return LoadBytesAppPath(_path, _type, _error_return);
 	}
 
 	#endregion
@@ -363,17 +363,17 @@ public class CFileManager : MonoBehaviour {
 
 	#region bytesロード
 
-    private static byte[] LoadBytesApplePath(string _path, bool _error_return = true)
+    private static byte[] LoadBytesAppPath(string _path, bool _error_return = true)
     {
-        return LoadBytesApplePath(_path, TYPE_PATH.TYPE_OTHER, _error_return);
+        return LoadBytesAppPath(_path, TYPE_PATH.TYPE_OTHER, _error_return);
     }
 
-	private static byte[] LoadBytesApplePath(string _path, CFileManager.TYPE_PATH _type, bool _error_return = true)
+	private static byte[] LoadBytesAppPath(string _path, CFileManager.TYPE_PATH _type, bool _error_return = true)
     {
-        return LoadBytesApplePath(_path, FOLDER_PATH_DIR, _type, true, true, _error_return);
+        return LoadBytesAppPath(_path, FOLDER_PATH_DIR, _type, true, true, _error_return);
     }
 
-    private static byte[] LoadBytesApplePath(string _path, string _fl_path, CFileManager.TYPE_PATH _type, bool _crypt_flg = true, bool _hash = true, bool _error_return = true)
+    private static byte[] LoadBytesAppPath(string _path, string _fl_path, CFileManager.TYPE_PATH _type, bool _crypt_flg = true, bool _hash = true, bool _error_return = true)
     {
         string hash_str = _path;
 		if(_hash)
